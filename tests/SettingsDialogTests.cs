@@ -80,7 +80,7 @@ namespace Obsalin.Tests
                 var expected = new[]
                 {
                     ct.Options, ct.Filters, ct.Login, ct.Username, ct.Password, ct.Options, ct.IsSaveOnlyHasPhone, ct.Interval,
-                    ct.GetDetail, ct.NextPage, ct.GetDetail, ct.Seconds, ct.Seconds, ct.Seconds, ct.FilterBlockedUrls, ct.ResetDefault,
+                    ct.GetList, ct.NextPage, ct.GetDetail, ct.Seconds, ct.Seconds, ct.Seconds, ct.FilterBlockedUrls, ct.ResetDefault,
                 };
                 var names = new[]
                 {
