@@ -52,7 +52,7 @@ namespace Obsalin
 
             Name = "FrmLyOpensooqComSetting";
             ClientSize = new Size(580, 480);
-            Load += FrmInstagramSetting_Load;
+            Load += FrmLyOpensooqComSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             FilterPhoneInitial.TextChanged += FilterPhoneInitial_TextChanged;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;
