@@ -157,7 +157,7 @@ namespace Obsalin
                 Session.Cfg.FilterPhoneInitial = FilterPhoneInitial.Text;
                 if (string.IsNullOrEmpty(PhoneFormat.Text) == false && string.IsNullOrEmpty(FilterPhoneInitial.Text) == false)
                 {
-                    string maintenance = StringHelper.GetBetween(
+                    string prefix = StringHelper.GetBetween(
                         PhoneFormat.Text,
                         "\u0A31",
                         "\uF6C9");
@@ -168,7 +168,7 @@ namespace Obsalin
                         var lst = new List<string>();
                         foreach (var item in arr)
                         {
-                            lst.Add(maintenance + item + "诒诒");
+                            lst.Add(prefix + item + "诒诒");
                         }
                         lbl = string.Join("凑凝", lst);
                     }
